@@ -109,6 +109,10 @@ public partial class MainMenu : MonoBehaviour{
 		titleEffects.endDepth = -1800;
 		
 		titleEffects.rectMoveSpeed = 20f;
+		
+		// The help scroll marker runs from the box top, 215, to the box bottom less its 80 px.
+		helpScrollOffset = 215;
+		helpMaxOffset = 345;
 	}
 
 	
@@ -129,6 +133,29 @@ public partial class MainMenu : MonoBehaviour{
 		// The mode is set on GameManager before the scene switch is requested.
 		gameManager.SetGameMode(gameMode);
 		Application.LoadLevel(scene);
+	}
+	
+	public void EndTween(){
+		titleEffects.EndEffects();
+	}
+	
+	// 0 shows the local scores, 1 the global ones.
+	public void textureScores(int scores){
+		globalScoresInt = scores;
+		GetComponent<HighScoreManager>().visibility = scores;
+		SetHighScoreTableData();
+	}
+	
+	public void PullUp(){
+		helpScrollOffset -= 10;
+		if(helpScrollOffset < 215)
+			helpScrollOffset = 215;
+	}
+	
+	public void PullDown(){
+		helpScrollOffset += 10;
+		if(helpScrollOffset > helpMaxOffset)
+			helpScrollOffset = helpMaxOffset;
 	}
 	
 	public void getMainEffects(){
@@ -518,10 +545,10 @@ public partial class MainMenu : MonoBehaviour{
 
 	void SetHighScoreTableData(){
 		if(PlayerPrefs.GetInt("GameMode") == 0){
-			regHighScoreTable.SetTable(selectedLevel, false);
+			regHighScoreTable.SetTable(selectedLevel, globalScoresInt == 1);
 		}
 		else{
-			timedHighScoreTable.SetTable(selectedLevel, false);			
+			timedHighScoreTable.SetTable(selectedLevel, globalScoresInt == 1);			
 		}
 	}
 
