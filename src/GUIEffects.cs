@@ -52,7 +52,7 @@ public class GUIEffects{
 				guiAlpha -= 0.1f;
 			}
 			else
-				guiAlpha = guiAlpha + (guiAlpha *.4f) * Time.deltaTime * guiFadeDir * guiFadeSpeed;
+				guiAlpha = guiAlpha - (guiAlpha *.4f) * Time.deltaTime * guiFadeDir * guiFadeSpeed;
 			
 		}
 	}

@@ -79,6 +79,7 @@ public partial class MainMenu : MonoBehaviour{
 		aboutEffects = new GUIEffects();
 		loadingEffects = new GUIEffects();
 		displayTitle = true;
+		currentMenu = 2;
 		// The stored flag is inverted: 0 sets music true and mutes audio, and 1 unmutes. SetMusic
 		// writes the same mapping, so the two must change together.
 		if(PlayerPrefs.GetInt("Music") == 0){
@@ -116,7 +117,10 @@ public partial class MainMenu : MonoBehaviour{
 	}
 
 	
-	public void SetLevel10(){}
+	public void SetLevel10(){
+		level10 = true;
+		PlayerPrefs.SetInt("Level10", 1);
+	}
 	
 	public void EndDisplayTitleScreen(){
 		displayTitle = false;
@@ -125,6 +129,24 @@ public partial class MainMenu : MonoBehaviour{
 	
 	public void OnGUI(){
 		int curMenu = currentMenu;
+		switch(curMenu){
+			case 0:
+			case 1:
+				LevelSelectedMenu();
+				break;
+			case 2:
+				GoToMainMenu();
+				break;
+			case 3:
+				OptionsWindow();
+				break;
+			case 4:
+				HelpWindow();
+				break;
+			case 5:
+				AboutWindow();
+				break;
+		}
 	}
 
 	
@@ -323,7 +345,7 @@ public partial class MainMenu : MonoBehaviour{
 		int curMenu = currentMenu;
 		
 		if(GUI.Button(new Rect(275+ 475, 80, 40, 40), "BACK", "SmallRedButton")){
-			currentMenu = curMenu;
+			currentMenu = 2;
 			HighScoreManager globalScores = GetComponent<HighScoreManager>();
 			EndTween();
 			globalScores.visibility = 0;
@@ -399,7 +421,7 @@ public partial class MainMenu : MonoBehaviour{
 		
 		
 		if(GUI.Button(new Rect(275 + 475, 80, 40, 40), "BACK", "SmallRedButton")){
-			currentMenu = curMenu;
+			currentMenu = 2;
 			EndTween();
 			GoToMainMenu();
 		}
@@ -425,7 +447,7 @@ public partial class MainMenu : MonoBehaviour{
 	5) RESET CARRIED SHEEP BY PRESSING SHEEP TOWARD YOU");
 		
 		if(GUI.Button(new Rect(275 + 475, 80, 40, 40), "BACK", "SmallRedButton")){
-			currentMenu = curMenu;
+			currentMenu = 2;
 			EndTween();
 			GoToMainMenu();
 		}
@@ -476,6 +498,9 @@ public partial class MainMenu : MonoBehaviour{
 				levelEffects.FadeOut(300);
 				
 				titleEffects.FadeOut(1);
+			}
+			else if(GUI.Button(new Rect(110, 30, 300, 100), titleTexture, "MainMenuButtons")){
+				EndDisplayTitleScreen();
 			}
 		}
 		else{
