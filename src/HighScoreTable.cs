@@ -47,14 +47,19 @@ public class HighScoreTable: MonoBehaviour{
 		if(!networkedScores){
 			dataSet = false;
 			localHighScore.GetScores(level);
-			
+			for(int i = 0; i < 3; i++){
+				positions[i] = (i + 1).ToString();
+				names[i] = MainHighScore.PN;
+				scores[i] = localHighScore.topScores[i].ToString();
+			}
+			dataSet = true;
 		}
 	}
 
 	public void Draw(){
-		if(!networkedScores){
-			// Shows only the first three of the ten rows allocated in Start. A networked table
-			// draws nothing.
+		if(!networkedScores && dataSet){
+			// Shows only the first three of the ten rows allocated in Start. A networked table, or
+			// one whose rows SetTable has not filled, draws nothing.
 			GUI.Label(new Rect(150, 20, 250, 30), "TOP 3", "DH Bowling Font");
 			for(int i = 0; i < 3; i++){
 				GUI.Label(new Rect (155, 60 + (i * 30), 80, 30), positions[i], textStyle);

@@ -48,8 +48,6 @@ public class LocalHighScore: MonoBehaviour{
 		for(int i = 0; i < topScores.Length; i++){
 			scoreKey = scoreKey + "#" + topScores[i];
 		}
-		// Replaces the text SetScoreString just built with the '#'-first form, "#5#6...".
-		scoreData = scoreKey;
 	}
 	
 	private void GetScoreData(){

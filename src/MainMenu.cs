@@ -279,6 +279,7 @@ public partial class MainMenu : MonoBehaviour{
 					levelEffects.guiDrawDepth = 120;			
 					levelEffects.guiAlpha = 1f;
 					levelEffects.FadeOut(300);
+					textureScores(0);
 				}
 			
 					// Both arrows wrap: "<" at 0 goes to 9, and ">" at 9 goes to 0. levels and
@@ -335,6 +336,16 @@ public partial class MainMenu : MonoBehaviour{
 				if(GUI.Button(new Rect(500, 300, 100, 40), "Global", "SmallRedButton")){
 					textureScores(1);
 				}
+				
+				if(globalScoresInt == 0)
+					GUI.DrawTexture(new Rect(160, 250, 100, 40), localTexture);
+				else
+					GUI.DrawTexture(new Rect(500, 250, 100, 40), globalTexture);
+				// The same table that SetHighScoreTableData chose by the stored GameMode.
+				if(PlayerPrefs.GetInt("GameMode") == 0)
+					regHighScoreTable.Draw();
+				else
+					timedHighScoreTable.Draw();
 				
 				GoToMainMenu();
 				break;
