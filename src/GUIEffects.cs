@@ -35,12 +35,12 @@ public class GUIEffects{
 	public void FadeIn(float fadeSpeed){
 		if(guiAlpha < 1f){
 			if(guiAlpha > 0.01f){
-				// The step is proportional to the current alpha: alpha 0.5, speed 12, dir 1,
-				// deltaTime 0.02 drops it by 0.5*0.6*0.02*12 = 0.072.
-				guiAlpha = guiAlpha - (guiAlpha * .6f) *Time.deltaTime * guiFadeDir * guiFadeSpeed;
+				// The step is proportional to the current alpha: alpha 0.5, fadeSpeed 12, dir 1,
+				// deltaTime 0.02 raises it by 0.5*0.6*0.02*12 = 0.072.
+				guiAlpha = guiAlpha + (guiAlpha * .6f) *Time.deltaTime * guiFadeDir * fadeSpeed;
 			}
 			else
-				guiAlpha = guiAlpha - .1f;
+				guiAlpha = guiAlpha + .1f;
 			GUI.color = new Color(1f,1f,1f,guiAlpha);	
 		}	
 	}
@@ -53,7 +53,7 @@ public class GUIEffects{
 			}
 			else
 				guiAlpha = guiAlpha - (guiAlpha *.4f) * Time.deltaTime * guiFadeDir * guiFadeSpeed;
-			
+			GUI.color = new Color(1f,1f,1f,guiAlpha);
 		}
 	}
 	

@@ -37,12 +37,18 @@ public class MenuTests {
 		Assert.False(menu.audio.mute);
 		Assert.Equal("Button titleTexture (110, 30, 300, 100)", Frame(menu));
 		string screen = Frame(menu, 200, 60);
+		Assert.True(menu.titleEffects.guiAlpha < 1f);
+		Assert.Equal(menu.titleEffects.guiAlpha, GUI.color.a);
 		for(int i = 0; i < 30; i++)
 			screen = Frame(menu);
 		Assert.Contains("Button startButton (40, 425, 240, 100)", screen);
 		Assert.Contains("Button aboutButton", screen);
 		PlayerPrefs.SetInt("Music", 0);
 		Assert.True(Scene.Build().audio.mute);
+		GUIEffects effects = new GUIEffects { guiAlpha = 0.5f, guiFadeDir = 1f };
+		effects.FadeIn(12);
+		Assert.Equal(0.572f, effects.guiAlpha, 3);
+		Assert.Equal(effects.guiAlpha, GUI.color.a);
 	}
 
 	[Fact]
