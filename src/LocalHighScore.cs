@@ -46,14 +46,18 @@ public class LocalHighScore: MonoBehaviour{
 	private void SaveScores(){
 		scoreKey = "";
 		for(int i = 0; i < topScores.Length; i++){
-			scoreKey = scoreKey + "#" + topScores[i];
+			scoreKey = scoreKey + topScores[i] + "#";
 		}
+		// The same '#'-separated form that SetScoreString builds, "5#6#...#".
+		scoreData = scoreKey;
 	}
 	
 	private void GetScoreData(){
 		string score = scoreData;
-		// Needs at least TOP_COUNT '#'-separated numeric fields. Fewer fields or non-numeric text
-		// throw.
+		// Empty data, as on a fresh component, leaves every score 0. Otherwise it needs at least
+		// TOP_COUNT '#'-separated numeric fields. Fewer fields or non-numeric text throw.
+		if(string.IsNullOrEmpty(score))
+			return;
 		string[] scoreSet = score.Split("#"[0]);
 		for(int i = 0; i < TOP_COUNT; i++){
 			topScores[i] = int.Parse(scoreSet[i]);

@@ -155,6 +155,9 @@ public class MenuTests {
 		Assert.Contains("Label 3 (155, 120, 80, 30)\nLabel Ann (225, 120, 220, 30)\nLabel 1,800 (290, 120, 80, 30)", screen);
 		PlayerPrefs.SetInt("GameMode", 1);
 		Assert.Contains("Label 1:05 (290, 60, 80, 30)", LeaderBoard(MainScreen()));
+		MainMenu menu = MainScreen();
+		menu.timedHighScoreTable.GetComponent<LocalHighScore>().scoreData = "";
+		Assert.Contains("Label 0:00 (290, 60, 80, 30)", LeaderBoard(menu));
 	}
 
 	[Fact]
