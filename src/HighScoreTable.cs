@@ -59,11 +59,14 @@ public class HighScoreTable: MonoBehaviour{
 	public void Draw(){
 		if(!networkedScores && dataSet){
 			// Shows only the first three of the ten rows allocated in Start. A networked table, or
-			// one whose rows SetTable has not filled, draws nothing.
+			// one whose rows SetTable has not filled, draws nothing. A blank score, as after
+			// ClearScores, draws no score label.
 			GUI.Label(new Rect(150, 20, 250, 30), "TOP 3", "DH Bowling Font");
 			for(int i = 0; i < 3; i++){
 				GUI.Label(new Rect (155, 60 + (i * 30), 80, 30), positions[i], textStyle);
 				GUI.Label(new Rect(225, 60 + (i * 30), 220, 30), names[i], textStyle);
+				if(string.IsNullOrEmpty(scores[i]))
+					continue;
 				if(convertToTime)
 					GUI.Label(new Rect(290, 60 + (i * 30), 80, 30), TeamScript.ConvertScoreToTime(scores[i]), textStyle);
 				else
@@ -81,8 +84,7 @@ public class HighScoreTable: MonoBehaviour{
 	}
 
 	/// <summary>
-	/// Rows fill in call order. Index only grows, and ClearScores leaves it as is, so an eleventh
-	/// add runs past the ten-row arrays.
+	/// Rows fill in call order from the first row, and again from the first after ClearScores.
 	/// </summary>
 	public void AddPlayerScore(string position, string name, string score){
 		positions[index] = position;
@@ -96,5 +98,6 @@ public class HighScoreTable: MonoBehaviour{
 			names[i] = "";
 			scores[i] = "";
 		}
+		index = 0;
 	}
 }

@@ -193,6 +193,9 @@ public class MenuTests {
 		Assert.Contains("Label Bo (225, 60, 220, 30)\nLabel 1:35", Frame(menu));
 		table.ClearScores();
 		Assert.Equal(new[] { "", "", "" }, new[] { table.positions[0], table.names[0], table.scores[0] });
+		Assert.Contains("Label  (225, 60, 220, 30)\nLabel 2 (155, 90, 80, 30)", Frame(menu));
+		table.SetPlayerData("80,1,Cy,80");
+		Assert.Contains("Label Cy (225, 60, 220, 30)\nLabel 1:20", Frame(menu));
 	}
 
 	[Fact]
