@@ -128,8 +128,7 @@ public partial class MainMenu : MonoBehaviour{
 	}
 	
 	public void OnGUI(){
-		int curMenu = currentMenu;
-		switch(curMenu){
+		switch(currentMenu){
 			case 0:
 			case 1:
 				LevelSelectedMenu();
@@ -189,17 +188,16 @@ public partial class MainMenu : MonoBehaviour{
 		mainEffects.FadeOut(.4f);
 	
 		
-		Rect rectTopTenTable;
+		Rect rectLevelDescription;
 		// Menu 0 is the level browser. Every other menu draws the description box 50 px lower.
 		if(currentMenu == 0){
-			rectTopTenTable = new Rect(310, 50, 275, 300);
+			rectLevelDescription = new Rect(310, 50, 275, 300);
 		}else{
-			rectTopTenTable = new Rect(310, 100, 275, 300);
+			rectLevelDescription = new Rect(310, 100, 275, 300);
 		
 		}
 		
-		Rect rectOpenGLScore = new Rect(200, 0, 200, 40);
-		Rect aboutTextDescript = new Rect(400, 150, 400, 400);		
+		Rect rectYourScore = new Rect(200, 0, 200, 40);
 		 
 		levelEffects.BeginEffects();
 		levelEffects.FadeIn(6);
@@ -228,9 +226,9 @@ public partial class MainMenu : MonoBehaviour{
 			GUI.Label(new Rect(400, 390, 400, 30), "LEVEL "+(selectedLevel+1)+": "+ levelNames[selectedLevel]);	
 			
 			if(levels[selectedLevel] == "cr_forest"){
-					GUI.Label(rectTopTenTable, "Carry the sheep patiently to their\nhomeland. Your guiding flashlight\nlatches onto roadblocks, so help\nthe sheep avoid them.");
+					GUI.Label(rectLevelDescription, "Carry the sheep patiently to their\nhomeland. Your guiding flashlight\nlatches onto roadblocks, so help\nthe sheep avoid them.");
 			}else if(levels[selectedLevel] == "cr_lunar"){
-					GUI.Label(rectTopTenTable, "The sheep ran away, so catch up\nbefore they're lost forever.\nIn future levels, you don't get\nthird chances if levels images \n"+
+					GUI.Label(rectLevelDescription, "The sheep ran away, so catch up\nbefore they're lost forever.\nIn future levels, you don't get\nthird chances if levels images \n"+
 							"are referenced correctly");
 			}
 
@@ -239,13 +237,13 @@ public partial class MainMenu : MonoBehaviour{
 			GUI.Label(new Rect(400, 390, 400, 30), "LEVEL "+(selectedLevel+1)+": "+ levelNames[selectedLevel]);	
 			if(levels[selectedLevel] == "cr_halloween" && !level10){
 					GUI.skin.label.fontSize = 15;			
-					GUI.Label(rectTopTenTable, "You're ZAP proof, and can walk THROUGH \nroadblocks to rescue the sheep and \nfind the powerup. Collect all three \npower ups to unlock the next level.");
+					GUI.Label(rectLevelDescription, "You're ZAP proof, and can walk THROUGH \nroadblocks to rescue the sheep and \nfind the powerup. Collect all three \npower ups to unlock the next level.");
 			}else{
-					GUI.Label(rectTopTenTable, "Destroy Zingar and save the sheep from \nthe gremlins one last time in this \nspecial final level.");
+					GUI.Label(rectLevelDescription, "Destroy Zingar and save the sheep from \nthe gremlins one last time in this \nspecial final level.");
 			}
 		}
 		// Per-level score key is "<scene>_local". A missing key shows 0.
-		GUI.Label(rectOpenGLScore, "Your Score: "+ PlayerPrefs.GetInt(levels[selectedLevel] + "_local"));
+		GUI.Label(rectYourScore, "Your Score: "+ PlayerPrefs.GetInt(levels[selectedLevel] + "_local"));
 		
 		if(PlayerPrefs.GetInt("GameMode") == 0){
 			// The thumbnail appears only when the last started level was index 9 and level 10 is
@@ -353,8 +351,6 @@ public partial class MainMenu : MonoBehaviour{
 	}
 	
 	public void OptionsWindow(){
-		int curMenu = currentMenu;
-		
 		if(GUI.Button(new Rect(275+ 475, 80, 40, 40), "BACK", "SmallRedButton")){
 			currentMenu = 2;
 			HighScoreManager globalScores = GetComponent<HighScoreManager>();
@@ -425,7 +421,6 @@ public partial class MainMenu : MonoBehaviour{
 
 	
 	public void AboutWindow(){
-		int curMenu = currentMenu;	
 		GUI.Label(new Rect(325, 30, 250, 30), "ABOUT", "DH Bowling Font");
 		
 		Rect aboutObjText = new Rect (275 + 140, 250, 400, 200);
@@ -440,7 +435,6 @@ public partial class MainMenu : MonoBehaviour{
 		GUI.Label(aboutObjText, "_______________________________\n\n Nintendo\n Rainbow Studios\n Army National Guard\n OpenGL\n Unity3D\n");
 	}
 	public void HelpWindow(){
-		int curMenu = currentMenu;	
 		GUI.Label(new Rect(325, 30, 250, 30), "HELP", "DH Bowling Font");
 		Rect helpTitleText = new Rect (180, 80, 500, 30);
 		
