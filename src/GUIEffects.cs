@@ -58,6 +58,5 @@ public class GUIEffects{
 	}
 	
 	public void SetPos(int x, int y){
-		Vector3 guiOrigin = new Vector3(x, y,0);
 	}
 }

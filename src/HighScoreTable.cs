@@ -40,9 +40,6 @@ public class HighScoreTable: MonoBehaviour{
 	/// </summary>
 	public void SetTable(int level, bool networked){
 		this.networkedScores = networked;		
-		float divideByTen= level%10f;
-		if(divideByTen == 0)
-			divideByTen = 10;
 		
 		if(!networkedScores){
 			dataSet = false;
@@ -78,7 +75,7 @@ public class HighScoreTable: MonoBehaviour{
 	public void SetPlayerData(string str){
 		// Expects "yourScore,position,name,score". Fewer than four comma fields throws
 		// IndexOutOfRangeException.
-		string[] highScoreData = str.Split(","[0]);
+		string[] highScoreData = str.Split(',');
 		yourHighScore = highScoreData[0];
 		AddPlayerScore(highScoreData[1], highScoreData[2], highScoreData[3]);
 	}

@@ -53,12 +53,11 @@ public class LocalHighScore: MonoBehaviour{
 	}
 	
 	private void GetScoreData(){
-		string score = scoreData;
 		// Empty data, as on a fresh component, leaves every score 0. Otherwise it needs at least
 		// TOP_COUNT '#'-separated numeric fields. Fewer fields or non-numeric text throw.
-		if(string.IsNullOrEmpty(score))
+		if(string.IsNullOrEmpty(scoreData))
 			return;
-		string[] scoreSet = score.Split("#"[0]);
+		string[] scoreSet = scoreData.Split('#');
 		for(int i = 0; i < TOP_COUNT; i++){
 			topScores[i] = int.Parse(scoreSet[i]);
 			Debug.Log(i + " val: " + topScores[i]);

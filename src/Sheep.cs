@@ -30,9 +30,8 @@ public class Sheep : MonoBehaviour {
 		lookAt.y = 0f;
 		gameObject.rigidbody.MoveRotation(Quaternion.LookRotation(lookAt));
 		
-		Vector3 tempVelocity = gameObject.rigidbody.velocity;
 		// Horizontal velocity is cleared every physics step, so sheep only move vertically.
-		gameObject.rigidbody.velocity = new Vector3(0, tempVelocity.y, 0);
+		gameObject.rigidbody.velocity = new Vector3(0, gameObject.rigidbody.velocity.y, 0);
 
 	}
 
